@@ -1011,7 +1011,7 @@ public class GameManager : MonoBehaviour
         {
             // Comparing through int casts and comparing the enums directly give the same result.
             // Any bullet type other than 1 to 3 is drawn with the fourth pool.
-            if ((int)se.type == (int)StaticEnemyType.Bullet1)
+            if ((int)se.type == (int)StaticEnemyType.Bullet)
                 temp = bulletsObjs.GetObject();
             else if (se.type == StaticEnemyType.Bullet2)
                 temp = bullets2Objs.GetObject();

@@ -36,6 +36,7 @@ public class NotificationManager : MonoBehaviour {
 				GameAnalyticsSDK.GameAnalytics.NewDesignEvent("NotificationNotShown",1);
 			}
 		}
+		PlayerPrefs.SetString(LastOpenKey,DateTime.Now.ToString("o"));
 		GameAnalyticsSDK.GameAnalytics.NewDesignEvent("NotificationSend",4);
 	}
 

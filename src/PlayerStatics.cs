@@ -420,7 +420,7 @@ public class PlayerStatics
 			if (level - 1 < GameManager.instance.levelLimits.Count)
 			{
 				// Handles experience gains large enough to jump several levels in one call.
-				while (level - 1 < GameManager.instance.levelLimits.Count && totalExp > GameManager.instance.levelLimits[level - 1] + num)
+				while (level - 1 < GameManager.instance.levelLimits.Count && totalExp >= GameManager.instance.levelLimits[level - 1] + num)
 				{
 					num += GameManager.instance.levelLimits[level - 1];
 					level++;

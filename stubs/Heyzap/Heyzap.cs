@@ -1,0 +1,64 @@
+// Stand-in for the ad SDK (Heyzap). There are no ads here: an interstitial or the test suite says
+// it was shown; a fetched rewarded ad is available once, and showing it reports that it was watched.
+using System;
+
+namespace Heyzap
+{
+	public static class HeyzapAds
+	{
+		public const int FLAG_NO_OPTIONS = 0;
+		public const int FLAG_DISABLE_AUTOMATIC_FETCHING = 1 << 0;
+
+		/// <summary>A new launch: no rewarded ad is fetched yet.</summary>
+		public static void Start(string publisherId, int options)
+		{
+			HZIncentivizedAd.available = false;
+			Console.WriteLine("[ads] started" + (options == FLAG_DISABLE_AUTOMATIC_FETCHING ? " without automatic fetching" : string.Empty));
+		}
+
+		public static void ShowMediationTestSuite()
+		{
+			Console.WriteLine("[ads] mediation test suite shown");
+		}
+	}
+
+	public static class HZInterstitialAd
+	{
+		public static void Show()
+		{
+			Console.WriteLine("[ads] interstitial shown");
+		}
+	}
+
+	public static class HZIncentivizedAd
+	{
+		public delegate void AdDisplayListener(string adState, string adTag);
+
+		static AdDisplayListener listener;
+		internal static bool available;
+
+		public static void SetDisplayListener(AdDisplayListener displayListener)
+		{
+			listener = displayListener;
+		}
+
+		public static bool IsAvailable()
+		{
+			return available;
+		}
+
+		public static void Fetch()
+		{
+			available = true;
+		}
+
+		public static void Show()
+		{
+			if (!available)
+				return;
+			available = false;
+			Console.WriteLine("[ads] rewarded ad watched");
+			listener?.Invoke("incentivized_result_complete", "default");
+		}
+	}
+}
