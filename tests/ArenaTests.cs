@@ -29,6 +29,7 @@ public class ArenaTests
         using var play = new Play();
         play.Type("play");
         play.player.Position = new Vector2(45f, 25f);
+        play.Clear(play.player.Position, 6f);
         Material background = play.game.parallaxes[0].GetComponent<MeshRenderer>().material;
         float starsX = play.game.parallaxes[1].transform.position.x;
 
@@ -47,6 +48,7 @@ public class ArenaTests
     {
         using var play = new Play();
         play.Type("play");
+        play.Clear(play.player.Position, 6f);
         play.player.myStats.ChanegGunType(GunTypes.twoTileGun);
         play.Type("fire 90");
 
@@ -58,7 +60,7 @@ public class ArenaTests
         Assert.Contains(first, b => Mathf.Abs(b.x - (p.x + 0.05f)) < 1e-4f && b.moveVector.y > 0f);
 
         // 0.75 s between shots below level 25, times 0.77: shots at 0, 0.58 and 1.16 s.
-        var shots = new HashSet<float>();
+        var shots = new HashSet<float> { first[0].bulletSpawnTime };
         for (int i = 0; i < 80; i++)
         {
             play.Frames(1);
@@ -74,7 +76,7 @@ public class ArenaTests
         using var play = new Play();
         play.Type("play");
         Vector2 p = play.player.Position;
-        play.ClearShapes(p, 3f);
+        play.Clear(p, 3f);
         StaticEnemy triangle = play.Shape(StaticEnemyType.Triangle, p.x, p.y + 0.8f, Items.TriangeMaxHeath);
         play.Type("fire 90");
 
@@ -96,9 +98,8 @@ public class ArenaTests
     {
         using var play = new Play();
         play.Type("play");
-        play.game.allPlayers.RemoveAll(p => !p.IsPlayer());
         play.player.Position = new Vector2(25f, 10f);
-        play.ClearShapes(new Vector2(25f, 25f), 25f);
+        play.Clear(new Vector2(25f, 25f), 25f);
         play.Type("fire 90");
         play.Frames(1);
         play.Type("cease");
@@ -116,7 +117,8 @@ public class ArenaTests
     {
         using var play = new Play();
         play.Type("play");
-        play.player.Position = new Vector2(47f, 25f);
+        play.player.Position = new Vector2(47f, 20f);
+        play.Clear(new Vector2(45f, 25f), 5f);
         StaticEnemy square = play.Shape(StaticEnemyType.Square, 49.7f, 25.5f, Items.SquareMaxHeath);
         square.moveVector = new Vector2(60f, 0f);
 
@@ -214,8 +216,8 @@ public class ArenaTests
         using var play = new Play();
         play.Type("play");
         Vector2 p = play.player.Position;
-        play.ClearShapes(p, 3f);
         EnemyControl ai = play.game.allPlayers.OfType<EnemyControl>().First();
+        play.Clear(p, 3f, ai);
         string name = ai.Name;
         int level = ai.myStats.level;
         ai.Position = p + new Vector2(0f, 0.8f);
@@ -236,7 +238,8 @@ public class ArenaTests
         using var play = new Play();
         play.Type("play");
         Vector2 p = play.player.Position;
-        play.ClearShapes(p, 3f);
+        EnemyControl ai = play.game.allPlayers.OfType<EnemyControl>().First();
+        play.Clear(p, 3f, ai);
         StaticEnemy triangle = play.Shape(StaticEnemyType.Triangle, p.x + 0.3f, p.y, Items.TriangeMaxHeath);
         float live = play.player.myStats.live;
 
@@ -247,7 +250,6 @@ public class ArenaTests
         Assert.True(play.player.MoveVector.x < 0f);
 
         triangle.x = triangle.y = 0.5f;
-        EnemyControl ai = play.game.allPlayers.OfType<EnemyControl>().First();
         ai.Position = play.player.Position + new Vector2(0f, 0.1f);
         play.Frames(1);
         Assert.Equal(ai.OwnerID, play.player.LastHitID);

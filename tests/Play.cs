@@ -73,10 +73,12 @@ public sealed class Play : IDisposable
     }
 
     /// <summary>
-    /// Takes the shapes out of a square around a point, so nothing else is in the way.
+    /// Leaves only the player and the kept AI tanks in the arena and takes the shapes out of a
+    /// square around a point, so nothing else gets in the way.
     /// </summary>
-    public void ClearShapes(Vector2 around, float half)
+    public void Clear(Vector2 around, float half, params Player[] keep)
     {
+        game.allPlayers.RemoveAll(p => !p.IsPlayer() && !keep.Contains(p));
         foreach (List<StaticEnemy> cell in PoolManager.instance.map)
             cell.RemoveAll(s => !s.isBullet && Mathf.Abs(s.x - around.x) < half && Mathf.Abs(s.y - around.y) < half);
     }

@@ -115,7 +115,8 @@ public class SessionTests
         byte[] png = File.ReadAllBytes(Directory.GetFiles(play.folder, "*.png").Single());
         Assert.Equal(new byte[] { 137, 80, 78, 71 }, png.Take(4));
         Assert.Equal(new byte[] { 0, 0, 7, 128, 0, 0, 4, 56 }, png.Skip(16).Take(8));
-        Assert.Contains(AndroidJavaObject.calls, c => c.Contains("EXTRA_TEXT") && c.Contains(LanguageTexts.GetText("MyScoreShare") + " #ionspace: 1234"));
+        string text = LanguageTexts.GetText("MyScoreShare") + " #ionspace: " + play.player.myStats.earnedExp;
+        Assert.Contains(AndroidJavaObject.calls, c => c.Contains("EXTRA_TEXT") && c.Contains(text));
         Assert.Contains(AndroidJavaObject.calls, c => c.Contains("startActivity"));
         Assert.True(play.scene.moveStick.gameObject.activeSelf);
     }
