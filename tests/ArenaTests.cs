@@ -136,7 +136,9 @@ public class ArenaTests
     public void ExperienceRaisesTheLevelTextBarAndPendingUpgrades()
     {
         using var play = new Play();
-        play.Type("play", "editorpoint", "wait 1.5");
+        play.Type("play");
+        play.Clear(play.player.Position, 3f);
+        play.Type("editorpoint", "wait 1.5");
         int level = play.player.myStats.level;
         int total = play.player.myStats.totalExp;
 
@@ -221,6 +223,7 @@ public class ArenaTests
         string name = ai.Name;
         int level = ai.myStats.level;
         ai.Position = p + new Vector2(0f, 0.8f);
+        ai.MoveVector = Vector2.zero;
         ai.myStats.live = 1f;
 
         play.Type("fire 90");

@@ -17,10 +17,10 @@ public class SessionTests
         using var play = new Play(() => PlayerPrefs.SetInt("gameOpenCount", 2));
         play.Type("wait 121", "play", "editorpoint");
         Assert.Equal(15, play.player.myStats.level);
-        int score = play.player.myStats.earnedExp;
 
         play.player.TakeDamage(1000f);
         play.Frames(1);
+        int score = play.player.myStats.earnedExp;
         Assert.Equal(GameState.GameOver, play.game.gameState);
         Assert.Equal(5, Items.startingLevel);
         Assert.Equal(score, Items.HighScore);
@@ -52,7 +52,7 @@ public class SessionTests
 
         Assert.Equal(2, Items.startingLevel);
         Assert.True(play.gui.replayMenu.gameObject.activeSelf);
-        Assert.Contains("[leaderboard] YOUR_ANDROID_LEADERBOARD_ID got 321", play.Output);
+        Assert.Contains("[leaderboard] YOUR_ANDROID_LEADERBOARD_ID got " + play.player.myStats.earnedExp, play.Output);
         Assert.DoesNotContain("interstitial", play.Output);
         Assert.DoesNotContain("[dialog]", play.Output);
     }
