@@ -38,12 +38,16 @@ public static class Program
                 break;
             case "play":
                 Press(gui.startMenu, scene.game.StartGame);
+                // A press lands in a frame, which runs to its end: the camera moves to the new game.
+                scene.Wait(Scene.FrameTime);
                 break;
             case "again":
                 Press(gui.replayMenu, scene.game.ReStartGame);
+                scene.Wait(Scene.FrameTime);
                 break;
             case "reward":
-                Press(gui.replayMenu, adController.current.showIncentivizedAd);
+                Press(gui.incentivizedButton, adController.current.showIncentivizedAd);
+                scene.Wait(Scene.FrameTime);
                 break;
             case "move":
                 scene.moveStick.OnPointerDown(Touch(scene.moveStick.buttonBack, rest));
@@ -68,7 +72,10 @@ public static class Program
                 if (tier < 0)
                     Console.WriteLine("no gun panel is open");
                 else
+                {
                     gui.OnGunButton(Scene.GunButtons[tier][int.Parse(rest) - 1]);
+                    new Action<bool>[] { gui.SetUpGuns2Panel, gui.SetUpGuns3Panel, gui.SetUpGuns4Panel, gui.SetUpGuns5Panel, gui.SetUpGuns6Panel }[tier](false);
+                }
                 break;
             case "leaderboard":
                 scene.services.ShowLeaderboards();
@@ -88,7 +95,8 @@ public static class Program
                 break;
             case "pause":
             case "resume":
-                EngineLoop.SendToAll("OnApplicationPause", words[0] == "pause");
+                scene.paused = words[0] == "pause";
+                EngineLoop.SendToAll("OnApplicationPause", scene.paused);
                 break;
             case "quit":
                 EngineLoop.SendToAll("OnApplicationQuit");
@@ -149,6 +157,8 @@ public static class Program
             if (panel.gameObject.activeSelf)
                 open.Add(panel.gameObject.name);
         }
+        if (gui.incentivizedButton.activeInHierarchy)
+            open.Add(gui.incentivizedButton.name);
         for (int i = 0; i < gui.gunPanels.Length; i++)
         {
             if (gui.gunPanels[i].gameObject.activeSelf)
@@ -159,6 +169,8 @@ public static class Program
         if (player != null)
             text.AppendLine("player '" + player.Name + "' at " + player.Position + " level " + player.myStats.level + " health " + player.myStats.live.ToString("0") + "/" + player.myStats.maxLive.ToString("0") + " gun " + player.myStats.gunType + " score " + player.myStats.earnedExp);
         text.AppendLine("open: " + string.Join(", ", open));
+        List<Player> onScreen = scene.game.allPlayers.FindAll(p => !p.IsPlayer() && scene.game.IsInCamera(p.Position));
+        text.AppendLine("tanks on screen: " + string.Join(" | ", onScreen.ConvertAll(p => "'" + p.Name + "' at " + p.Position + " health " + p.myStats.live.ToString("0") + "/" + p.myStats.maxLive.ToString("0"))));
         text.AppendLine("start level: " + gui.startingLevelOnStart.text + ", name field: " + gui.nameInputField.text + ", restart score: " + gui.scoreTextonRestartMenu.text);
         text.AppendLine("hud: " + gui.playerLevelTxt.text + ", bar " + gui.playerLevelProgressBar.fillAmount.ToString("0.00") + ", upgrades " + gui.usableUpgradeTxt.text + ", score " + scene.game.scoreText.text
             + ", stats " + string.Join(" ", Array.ConvertAll(gui.upgradeBars, b => b.fillAmount.ToString("0.0"))));

@@ -31,9 +31,15 @@ public class Scene
     public GameServicesController services;
     public Share share;
     public brivatraXpromo promo;
+    /// <summary>
+    /// In the background the engine runs no frames.
+    /// </summary>
+    public bool paused;
 
     public void Wait(float seconds)
     {
+        if (paused)
+            return;
         for (float t = 0f; t < seconds - FrameTime / 2f; t += FrameTime)
             EngineLoop.Step(FrameTime);
     }
@@ -112,6 +118,7 @@ public class Scene
         gui.gunPanels = new PanelController[5];
         for (int i = 0; i < 5; i++)
             gui.gunPanels[i] = Panel("Guns" + (i + 2) + "Panel", true);
+        gui.incentivizedButton = Add<Image>("RewardButton", gui.replayMenu.transform).gameObject;
 
         GameObject managers = new GameObject("GameManager");
         GameManager game = scene.game = managers.AddComponent<GameManager>();

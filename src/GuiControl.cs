@@ -32,6 +32,10 @@ public class GuiControl : MonoBehaviour
     /// The gun-choice panels of the tiers 2 to 6.
     /// </summary>
     public PanelController[] gunPanels;
+    /// <summary>
+    /// The restart menu's rewarded-ad button.
+    /// </summary>
+    public GameObject incentivizedButton;
 
     void Awake()
     {
@@ -41,6 +45,12 @@ public class GuiControl : MonoBehaviour
     void Start()
     {
         nameInputField.text = Items.lastUsedName;
+    }
+
+    void Update()
+    {
+        // The rewarded button shows only while an ad is ready and its cooldown has passed.
+        incentivizedButton.SetActive(adController.current.isIncentivizedAvailable() && adController.current.timeCheckForIncentivized);
     }
 
     public void SetUpMenuOnStart(bool open)
@@ -127,8 +137,9 @@ public class GuiControl : MonoBehaviour
     }
 
     /// <summary>
-    /// A gun panel's buttons, each wired with the GunTypes value it offers. The sprite and size
-    /// follow the new gun, as EnemyControl.EarnExp does for the AI.
+    /// A gun panel's buttons, each wired with the GunTypes value it offers and with its panel's
+    /// SetUpGunsNPanel(false). The sprite and size follow the new gun, as EnemyControl.EarnExp
+    /// does for the AI.
     /// </summary>
     public void OnGunButton(int gunType)
     {
@@ -136,8 +147,6 @@ public class GuiControl : MonoBehaviour
         player.myStats.UpgradeGunType((GunTypes)gunType);
         player.sprite.sprite = GameManager.instance.weaponPrefabs[gunType];
         player.SetScale();
-        foreach (PanelController panel in gunPanels)
-            SetPanel(panel, false);
     }
 
     static void SetPanel(PanelController panel, bool open)

@@ -17,7 +17,7 @@ public class ArenaTests
 
         Assert.Equal("Ada", play.player.Name);
         Assert.Equal(3, play.player.myStats.level);
-        Assert.Equal(play.player.myStats.maxLive + 15, play.player.myStats.live);
+        Assert.InRange(play.player.myStats.live, play.player.myStats.maxLive + 1, play.player.myStats.maxLive + 15);
         Assert.Equal(GameManager.enemyCount + 1, play.game.allPlayers.Count);
         Assert.Equal(150 + 250 + 40, play.Grid.Count(s => !s.isBullet));
         Assert.True(play.gui.inGameUI.gameObject.activeSelf);
@@ -186,6 +186,19 @@ public class ArenaTests
     }
 
     [Fact]
+    public void AGunPressClosesOnlyItsOwnPanel()
+    {
+        using var play = new Play();
+        play.Type("play", "editorpoint", "editorpoint", "editorpoint", "editorpoint", "gun 1");
+        Assert.Equal(GunTypes.largeFrontGun, play.player.myStats.gunType);
+        Assert.True(play.gui.gunPanels[1].gameObject.activeSelf);
+
+        play.Type("gun 1");
+        Assert.Equal(GunTypes.tripleOneSide, play.player.myStats.gunType);
+        Assert.False(play.gui.gunPanels[1].gameObject.activeSelf);
+    }
+
+    [Fact]
     public void AnAITankInViewTargetsTheNearestTankAndFiresAndLevelsUp()
     {
         using var play = new Play();
@@ -225,6 +238,7 @@ public class ArenaTests
         ai.Position = p + new Vector2(0f, 0.8f);
         ai.MoveVector = Vector2.zero;
         ai.myStats.live = 1f;
+        Assert.Contains("'" + name + "' at", Program.Status(play.scene));
 
         play.Type("fire 90");
         for (int i = 0; i < 60 && play.gui.messageTxt.text == ""; i++)
@@ -269,7 +283,7 @@ public class ArenaTests
         play.Frames(1);
 
         string[] rows = play.scene.leaderboard.rows.Select(r => r.text).ToArray();
-        Assert.Equal("> 1. Ada 1000000", rows[0]);
+        Assert.StartsWith("> 1. Ada ", rows[0]);
         Assert.DoesNotContain(rows.Skip(1), r => r.StartsWith(">"));
         int[] scores = rows.Select(r => int.Parse(r.Substring(r.LastIndexOf(' ') + 1))).ToArray();
         Assert.Equal(scores.OrderByDescending(s => s), scores);

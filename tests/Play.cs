@@ -73,14 +73,20 @@ public sealed class Play : IDisposable
     }
 
     /// <summary>
-    /// Leaves only the player and the kept AI tanks in the arena and takes the shapes out of a
-    /// square around a point, so nothing else gets in the way.
+    /// Leaves only the player and the kept AI tanks in the arena, takes the shapes and bullets out
+    /// of a square around a point and stops any push on the player, so nothing else gets in the way.
     /// </summary>
     public void Clear(Vector2 around, float half, params Player[] keep)
     {
         game.allPlayers.RemoveAll(p => !p.IsPlayer() && !keep.Contains(p));
         foreach (List<StaticEnemy> cell in PoolManager.instance.map)
-            cell.RemoveAll(s => !s.isBullet && Mathf.Abs(s.x - around.x) < half && Mathf.Abs(s.y - around.y) < half);
+        {
+            List<StaticEnemy> gone = cell.FindAll(s => Mathf.Abs(s.x - around.x) < half && Mathf.Abs(s.y - around.y) < half);
+            // A bullet out of life leaves the pool's list on the next frame too.
+            gone.ForEach(s => s.bulletLifeTime = 0f);
+            cell.RemoveAll(gone.Contains);
+        }
+        player.MoveVector = Vector2.zero;
     }
 
     public void Dispose()

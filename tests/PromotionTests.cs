@@ -1,7 +1,6 @@
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
@@ -56,11 +55,8 @@ public class PromotionTests
             WWW.hostMap = "www.xpromo-feed.example=http://127.0.0.1:" + port;
         });
         brivatraXpromo promo = play.scene.promo;
-        for (int i = 0; i < 500 && promo.promoImage.sprite == null; i++)
-        {
-            play.Frames(1);
-            Thread.Sleep(10);
-        }
+        // Frames wait on the clock only while a request is on its way.
+        play.Type("wait 2");
         server.Stop();
 
         Assert.True(promo.promoObject.activeSelf);

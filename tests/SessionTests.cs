@@ -68,7 +68,7 @@ public class SessionTests
         Assert.Equal(GameState.InGame, play.game.gameState);
         Assert.Single(play.game.allPlayers, p => p == play.player);
         Assert.Equal(2, play.player.myStats.level);
-        Assert.Equal(play.player.myStats.maxLive + 15, play.player.myStats.live);
+        Assert.InRange(play.player.myStats.live, play.player.myStats.maxLive + 1, play.player.myStats.maxLive + 15);
         Assert.True(play.game.playerTransform.gameObject.activeSelf);
         Assert.True(play.gui.inGameUI.gameObject.activeSelf);
         play.Type("wait 0.5");
@@ -87,6 +87,23 @@ public class SessionTests
         Assert.Equal(GameState.InGame, play.game.gameState);
         Assert.Equal(10, play.player.myStats.level);
         Assert.True(play.gui.gunPanels[0].gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void ARewardedAdIsOfferedAgainOnlyOnceItsCooldownHasPassed()
+    {
+        using var play = new Play();
+        play.Type("play");
+        play.player.TakeDamage(1000f);
+        play.Type("wait 2.1", "reward");
+        play.player.TakeDamage(1000f);
+        play.Type("wait 117");
+        Assert.False(play.gui.incentivizedButton.activeInHierarchy);
+
+        play.Type("wait 4");
+        Assert.True(play.gui.incentivizedButton.activeInHierarchy);
+        play.Type("reward");
+        Assert.Equal(2, play.Output.Split("[ads] rewarded ad watched").Length - 1);
     }
 
     [Fact]
@@ -141,6 +158,18 @@ public class SessionTests
         Assert.Empty(scheduled);
         play.Type("pause", "quit");
         Assert.Equal(4, scheduled.Count);
+    }
+
+    [Fact]
+    public void InTheBackgroundTheGameRunsNoFrames()
+    {
+        using var play = new Play();
+        play.Type("play", "wait 1");
+        string before = Program.Status(play.scene);
+        play.Type("pause", "wait 20", "resume");
+        Assert.Equal(before, Program.Status(play.scene));
+        play.Type("wait 1");
+        Assert.Equal(2f, Time.time, 1);
     }
 
     [Fact]

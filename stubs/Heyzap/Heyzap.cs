@@ -1,5 +1,7 @@
 // Stand-in for the ad SDK (Heyzap). There are no ads here: an interstitial or the test suite says
 // it was shown; a fetched rewarded ad is available once, and showing it reports that it was watched.
+// Unless started with FLAG_DISABLE_AUTOMATIC_FETCHING, a rewarded ad is fetched at the start and
+// again after each show.
 using System;
 
 namespace Heyzap
@@ -9,11 +11,12 @@ namespace Heyzap
 		public const int FLAG_NO_OPTIONS = 0;
 		public const int FLAG_DISABLE_AUTOMATIC_FETCHING = 1 << 0;
 
-		/// <summary>A new launch: no rewarded ad is fetched yet.</summary>
+		/// <summary>A new launch: a rewarded ad is fetched at once unless automatic fetching is off.</summary>
 		public static void Start(string publisherId, int options)
 		{
-			HZIncentivizedAd.available = false;
-			Console.WriteLine("[ads] started" + (options == FLAG_DISABLE_AUTOMATIC_FETCHING ? " without automatic fetching" : string.Empty));
+			HZIncentivizedAd.automaticFetching = (options & FLAG_DISABLE_AUTOMATIC_FETCHING) == 0;
+			HZIncentivizedAd.available = HZIncentivizedAd.automaticFetching;
+			Console.WriteLine("[ads] started" + (!HZIncentivizedAd.automaticFetching ? " without automatic fetching" : string.Empty));
 		}
 
 		public static void ShowMediationTestSuite()
@@ -36,6 +39,7 @@ namespace Heyzap
 
 		static AdDisplayListener listener;
 		internal static bool available;
+		internal static bool automaticFetching;
 
 		public static void SetDisplayListener(AdDisplayListener displayListener)
 		{
@@ -56,7 +60,7 @@ namespace Heyzap
 		{
 			if (!available)
 				return;
-			available = false;
+			available = automaticFetching;
 			Console.WriteLine("[ads] rewarded ad watched");
 			listener?.Invoke("incentivized_result_complete", "default");
 		}
