@@ -74,7 +74,8 @@ public static class Program
                 else
                 {
                     gui.OnGunButton(Scene.GunButtons[tier][int.Parse(rest) - 1]);
-                    new Action<bool>[] { gui.SetUpGuns2Panel, gui.SetUpGuns3Panel, gui.SetUpGuns4Panel, gui.SetUpGuns5Panel, gui.SetUpGuns6Panel }[tier](false);
+                    // The button's panel closes, as its SetUpGunsNPanel(false) does.
+                    gui.gunPanels[tier].PlayReverse();
                 }
                 break;
             case "leaderboard":
