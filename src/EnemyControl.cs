@@ -346,7 +346,7 @@ public class EnemyControl : Player
                 AddToMoveVector(moveVec.normalized);
             }
 
-            TargetForward = Mathf.Atan2(targetPos.y,targetPos.x) * Mathf.Rad2Deg;
+            TargetForward = Mathf.Atan2(targetPos.y,targetPos.x) * Mathf.Rad2Deg  - 90f;
             IsShooting=true;
         }
 

@@ -269,7 +269,7 @@ public class GameManager : MonoBehaviour
                     Player otherPlayer = GetPlayerWithID(myPlayer.LastHitID);
                     if (otherPlayer != null)
                     {
-                        if (otherPlayer.target != null && otherPlayer.OwnerID == myPlayer.LastHitID)
+                        if (otherPlayer.target != null && otherPlayer.target.OwnerID == myPlayer.OwnerID)
                         {
                             otherPlayer.target = null;
                         }
@@ -299,7 +299,7 @@ public class GameManager : MonoBehaviour
                     Player otherPlayer = GetPlayerWithID(allPlayers[i].LastHitID);
                     if (otherPlayer != null)
                     {
-                        if (otherPlayer.target != null && otherPlayer.target.OwnerID == allPlayers[i].LastHitID)
+                        if (otherPlayer.target != null && otherPlayer.target.OwnerID == allPlayers[i].OwnerID)
                         {
                             otherPlayer.target = null;
                         }
@@ -776,7 +776,7 @@ public class GameManager : MonoBehaviour
     /// <summary>
     /// Adds the limits for addLevel levels from the current level, plus a random part below half of
     /// the following limit. At level 1 with addLevel 2, that is limits[0] + limits[1] + Range(0,
-    /// limits[3] / 2). The index level + addLevel must exist in levelLimits.
+    /// limits[2] / 2). The index level - 1 + addLevel must exist in levelLimits.
     /// </summary>
     public void SetPlayerStartLevel(int addLevel)
     {
@@ -785,7 +785,7 @@ public class GameManager : MonoBehaviour
         {
             addScore += levelLimits[i];
         }
-        addScore += UnityEngine.Random.Range(0,(int)(levelLimits[myPlayer.myStats.level + addLevel] / 2));
+        addScore += UnityEngine.Random.Range(0,(int)(levelLimits[myPlayer.myStats.level - 1 + addLevel] / 2));
 
         myPlayer.myStats.totalExp += (int)(addScore);
         // EarnExp(0) applies the raised total without adding score.

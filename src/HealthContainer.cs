@@ -19,7 +19,7 @@ public class HealthContainer
     {
         // The prefab itself is moved off-screen, and clones copy that hidden position.
         _prefab.transform.position = HidePosition;
-        _poolSize = Mathf.Max(_poolSize, 1);
+        _poolSize = Mathf.Max(Mathf.Max(_poolSize, _initalizationCount), 1);
         this.prefab = _prefab;
         this.initalizedCount = _initalizationCount;
         this.currentCount = 0;

@@ -9,6 +9,7 @@ public class NameScoreContainer {
 	NameScore[] pool;
 
 	NameScore prefab;
+	Transform canvas;
 	
 	int poolSize;
 	int currentCount;
@@ -19,8 +20,9 @@ public class NameScoreContainer {
 	{
 		// Moving the prefab off screen first means every clone also starts hidden.
 		_prefab.transform.position = HidePosition;
-		_poolSize = Mathf.Max(_poolSize, 1);
+		_poolSize = Mathf.Max(Mathf.Max(_poolSize, _initalizationCount), 1);
 		prefab = _prefab;
+		this.canvas = canvas;
 		initalizedCount = _initalizationCount;
 		currentCount = 0;
 		poolSize = _poolSize;
@@ -60,8 +62,8 @@ public class NameScoreContainer {
 				pool=newPool;
 				poolSize=poolSize*2;
 			}
-			// Labels made here get no parent, unlike those made in the constructor.
 			pool[currentCount]=GameObject.Instantiate(prefab);
+			pool[currentCount].transform.SetParent(canvas);
 		}
 		return pool[currentCount++];
 	}

@@ -18,20 +18,20 @@ public class NotificationManager : MonoBehaviour {
 			// diff.Days truncates, e.g. 47 hours gives 1 day.
 			var diff=DateTime.Now-lastOpenTime;
 			int days=diff.Days;
-			// Exactly 1, 3 or 7 days, and 14 or more, match no branch and send no event.
+			// The value counts the reminders (days 1, 3, 7 and 14) not yet due; 14 or more sends none.
 			if(days<1)
 			{
 				GameAnalyticsSDK.GameAnalytics.NewDesignEvent("NotificationNotShown",4);
 			}
-			else if(days>1 && days<3)
+			else if(days>=1 && days<3)
 			{
 				GameAnalyticsSDK.GameAnalytics.NewDesignEvent("NotificationNotShown",3);
 			}
-			else if(days>3 && days<7)
+			else if(days>=3 && days<7)
 			{
 				GameAnalyticsSDK.GameAnalytics.NewDesignEvent("NotificationNotShown",2);
 			}
-			else if(days>7 && days<14)
+			else if(days>=7 && days<14)
 			{
 				GameAnalyticsSDK.GameAnalytics.NewDesignEvent("NotificationNotShown",1);
 			}

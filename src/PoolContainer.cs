@@ -10,7 +10,7 @@ public class PoolContainer
 	public PoolContainer(Transform _prefab, int _poolSize, int _initalizationCount = 0)
 	{
 		_prefab.transform.position = HidePosition;
-		_poolSize = Mathf.Max(_poolSize, 1);
+		_poolSize = Mathf.Max(Mathf.Max(_poolSize, _initalizationCount), 1);
 		prefab = _prefab;
 		initalizedCount = _initalizationCount;
 		currentCount = 0;

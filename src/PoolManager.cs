@@ -131,7 +131,7 @@ public class PoolManager : MonoBehaviour
 							float r = se2.scale + se.scale;
 
 							
-							if((ax * ax) + (ay * ay) < (r * r))
+							if((ax * ax) + (ay * ay) < (r * r) && se.bulletLifeTime > 0F)
 							{
 								se.bulletLifeTime = 0F;
 								se2.TakeDamage(se.damage);
@@ -139,6 +139,7 @@ public class PoolManager : MonoBehaviour
 								{
 									GiveExp(se.ownerID, se2.type);
 									RecycleObj(se2);                                        
+									a--;
 								}
 							}
 		                 }
@@ -150,7 +151,7 @@ public class PoolManager : MonoBehaviour
 							   
 							if((ax * ax) + (ay * ay) < (r * r) && se2.bulletLifeTime > 0.0f && se.bulletLifeTime > 0.0f)
 							{
-								if(se.damage >= se2.damage)
+								if(se.damage > se2.damage)
 								{
 									se.damage -= se2.damage;
 									se2.bulletLifeTime = 0;
@@ -427,6 +428,7 @@ public class PoolManager : MonoBehaviour
                                 {
 									GiveExp(player.OwnerID, se.type);
                                     RecycleObj(se);
+                                    a--;
                                 }
                             }
 
@@ -434,7 +436,7 @@ public class PoolManager : MonoBehaviour
 						else if(se.isBullet && se.ownerID != player.OwnerID)
 						{
 							float radius = playerSiize + se.scale;
-							if ((x * x) + (y * y) < radius * radius)
+							if ((x * x) + (y * y) < radius * radius && se.bulletLifeTime > 0F)
 							{
 								player.LastHitID = se.ownerID;
                                 player.TakeDamage(se.damage);
@@ -481,6 +483,7 @@ public class PoolManager : MonoBehaviour
 						if ((int)se.x != j || (int)se.y != k) {
 							objs.Remove (se);
 							map[((int)se.y) * 50 + (int)se.x].Add (se);
+							a--;
 						}
                         int maxX_ = Mathf.Clamp((int)se.x - 1, 0, 49);
                         int minX_ = Mathf.Clamp((int)se.x + 1, 0, 49);
@@ -501,7 +504,7 @@ public class PoolManager : MonoBehaviour
                                          float y = se2.y - se.y;
                                          float radius = se.scale + se2.scale;
                                          
-                                         if((x * x) + (y * y) < radius)
+                                         if((x * x) + (y * y) < radius * radius)
                                          {
                                              Vector2 forceAmount;
                                              forceAmount = new Vector2(x, y);

@@ -12,13 +12,13 @@ public class Share : MonoBehaviour {
 
 	public void share()
 	{		
-		activeState = new List<bool>();
-		for (int i = 0; i < objectsToDisable.Length; i++) 
-		{
-			activeState.Add(true);
-		}
-
 		if (!isProcessing){
+			activeState = new List<bool>();
+			for (int i = 0; i < objectsToDisable.Length; i++) 
+			{
+				activeState.Add(true);
+			}
+
 			StartCoroutine(ShareScreenshot());
 		}
 	}
@@ -52,6 +52,8 @@ public class Share : MonoBehaviour {
 		}
 
 		yield return new WaitForEndOfFrame();
+		// Cleared before the write and the phone's calls, so a failure there can't block later shares.
+		isProcessing = false;
 
 		byte[] dataToSave = screenTexture.EncodeToPNG();
 		string destination = Path.Combine(Application.persistentDataPath, DateTime.Now.ToString("yyyy-MM-dd-HHmmss") + ".png");
@@ -66,13 +68,11 @@ public class Share : MonoBehaviour {
 			AndroidJavaObject uriObject = uriClass.CallStatic<AndroidJavaObject>("parse","file://" + destination);
 			intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_STREAM"), uriObject);
 			intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), LanguageTexts.GetText("MyScoreShare") + " #ionspace: "+GameManager.instance.myPlayer.myStats.earnedExp + " https://rate.example/app");
-			intentObject.Call<AndroidJavaObject>("setType", "image/jpeg");
+			intentObject.Call<AndroidJavaObject>("setType", "image/png");
 
 			AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 			AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
 			currentActivity.Call("startActivity", intentObject);
 		}
-
-		isProcessing = false;
 	}
 }

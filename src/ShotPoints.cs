@@ -586,8 +586,7 @@ public class ShotPoints
     get {
       if (_relativeOfSixLargeEqualAngle == null)
       {
-        // Six muzzles go clockwise from the front. The left rear angle is 130, while its mirror on
-        // the right is -135.
+        // Six muzzles go clockwise from the front; the left ones mirror the right ones.
         _relativeOfSixLargeEqualAngle = new RelativeShotPoints(
           new Vector2(0f, 0.5f),
           new Vector2(0.46f, 0.27f),
@@ -597,7 +596,7 @@ public class ShotPoints
           new Vector2(-0.46f, 0.27f),
           Vector2.zero,
           Vector2.zero,
-          0, -45, -135, 180, 130, 45, 0, 0);
+          0, -45, -135, 180, 135, 45, 0, 0);
       }
       return _relativeOfSixLargeEqualAngle;
     }

@@ -197,15 +197,15 @@ public class brivatraXpromo : MonoBehaviour {
 			}
 			if (N [index] != null) {
 				// Link, text and image are downloaded again only when the chosen id differs from
-				// the cached one.
+				// the cached one; link, text and id change only once the new image has arrived.
 				if (N [index] ["id"] != currentID) {
-					currentLink = (string)N [index] ["link"];
-					currentText = (string)N [index] ["text"];
-					currentID = (string)N [index] ["id"];
 					currentImage = (string)N [index] ["image"];
 					WWW downloaded = new WWW ("https://www.xpromo-feed.example/xpromo/images/" + currentImage);
 					yield return downloaded;
 					if (string.IsNullOrEmpty (downloaded.error)) {
+						currentLink = (string)N [index] ["link"];
+						currentText = (string)N [index] ["text"];
+						currentID = (string)N [index] ["id"];
 						dtw = downloaded.texture.width;
 						dth = downloaded.texture.height;
 						byte[] bytes = downloaded.bytes;

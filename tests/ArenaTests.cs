@@ -24,6 +24,23 @@ public class ArenaTests
     }
 
     [Fact]
+    public void EveryTankOnScreenShowsItsNameOnTheWorldCanvas()
+    {
+        int enemyCount = GameManager.enemyCount;
+        using var play = new Play(() => GameManager.enemyCount = 30);
+        GameManager.enemyCount = enemyCount;
+        play.Type("play");
+        Vector2 p = play.player.Position;
+        foreach (EnemyControl ai in play.game.allPlayers.OfType<EnemyControl>())
+            ai.Position = p + new Vector2(Random.Range(-3f, 3f), Random.Range(-2f, 2f));
+
+        play.Frames(1);
+        NameScore[] shown = Object.FindObjectsOfType<NameScore>().Where(n => n.transform.position.x > -100f).ToArray();
+        Assert.Equal(31, shown.Length);
+        Assert.All(shown, n => Assert.Same(play.game.worldCanvas, n.transform.parent));
+    }
+
+    [Fact]
     public void TheMoveStickMovesTheTankInsideTheArenaWithCameraAndParallax()
     {
         using var play = new Play();
@@ -223,6 +240,18 @@ public class ArenaTests
         Assert.Equal(15, ai.myStats.usedUpGradeCount);
         Assert.Same(play.game.weaponPrefabs[(int)ai.myStats.gunType], ai.sprite.sprite);
         Assert.Contains((int)ai.myStats.gunType, Scene.GunButtons[0]);
+
+        // With no tank in view, an AI given a static target turns to face it.
+        EnemyControl guard = play.game.allPlayers.OfType<EnemyControl>().Last();
+        guard.Position = new Vector2(play.player.Position.x > 25f ? 5f : 45f, play.player.Position.y > 25f ? 5f : 45f);
+        play.Clear(guard.Position, 4f, guard);
+        guard.target = null;
+        guard.MoveVector = Vector2.zero;
+        guard.staticTarget = new GameObject("Base").transform;
+        guard.staticTarget.position = guard.Position + new Vector2(0f, 2f);
+        play.Frames(60);
+        Assert.Null(guard.target);
+        Assert.InRange(Mathf.DeltaAngle(guard.ForwardAngle, 0f), -1f, 1f);
     }
 
     [Fact]
