@@ -71,14 +71,14 @@ public class PoolManager : MonoBehaviour
     {
         int _x = (int)position.x;
         int _y = (int)position.y;
-        int maxX = Mathf.Clamp(_x - 1, 0, 49);
-        int minX = Mathf.Clamp(_x + 1, 0, 49);
-        int maxY = Mathf.Clamp(_y - 1, 0, 49);
-        int minY = Mathf.Clamp(_y + 1, 0, 49);
+        int minX = Mathf.Clamp(_x - 1, 0, 49);
+        int maxX = Mathf.Clamp(_x + 1, 0, 49);
+        int minY = Mathf.Clamp(_y - 1, 0, 49);
+        int maxY = Mathf.Clamp(_y + 1, 0, 49);
 
-        for(int j = maxX; j <= minX; j ++)
+        for(int j = minX; j <= maxX; j ++)
         {
-            for(int k = maxY; k <= minY; k ++)
+            for(int k = minY; k <= maxY; k ++)
             {
                 nearbys.Add(map[k * 50 + j]);
             }
@@ -109,13 +109,13 @@ public class PoolManager : MonoBehaviour
 				map[_y * 50 + _x].Add (se);
 			}
 
-            int maxX = Mathf.Clamp(_x - 1, 0, 49);
-            int minX = Mathf.Clamp(_x + 1, 0, 49);
-            int maxY = Mathf.Clamp(_y - 1, 0, 49);
-            int minY = Mathf.Clamp(_y + 1, 0, 49);
-            for(int j = maxX; j <= minX; j ++)
+            int minX = Mathf.Clamp(_x - 1, 0, 49);
+            int maxX = Mathf.Clamp(_x + 1, 0, 49);
+            int minY = Mathf.Clamp(_y - 1, 0, 49);
+            int maxY = Mathf.Clamp(_y + 1, 0, 49);
+            for(int j = minX; j <= maxX; j ++)
             {
-                for(int k = maxY; k <= minY; k ++)
+                for(int k = minY; k <= maxY; k ++)
                 {
                     List <StaticEnemy> objs = map[k * 50 + j];
                     for(int a = 0; a < objs.Count; a ++)
@@ -394,14 +394,14 @@ public class PoolManager : MonoBehaviour
 			float y_ = player.Position.y; 
 			float playerSiize = player.bodyScale;
 			
-			int maxX = Mathf.Clamp((int)x_ - 1, 0, 49);
-			int minX = Mathf.Clamp((int)x_ + 1, 0, 49);
-			int maxY = Mathf.Clamp((int)y_ - 1, 0, 49);
-			int minY = Mathf.Clamp((int)y_ + 1, 0, 49);
+			int minX = Mathf.Clamp((int)x_ - 1, 0, 49);
+			int maxX = Mathf.Clamp((int)x_ + 1, 0, 49);
+			int minY = Mathf.Clamp((int)y_ - 1, 0, 49);
+			int maxY = Mathf.Clamp((int)y_ + 1, 0, 49);
 			
-			for(int j = maxX; j <= minX; j ++)
+			for(int j = minX; j <= maxX; j ++)
 			{
-				for(int k = maxY; k <= minY; k ++)
+				for(int k = minY; k <= maxY; k ++)
 				{
 					List <StaticEnemy> objs = map[k * 50 + j];
 					for(int a = 0; a < objs.Count; a ++)
@@ -463,14 +463,14 @@ public class PoolManager : MonoBehaviour
 
     public void UpdateStaticToStaticInteraction(float _minX, float _maxX, float _minY, float _maxY)
     {
-        int maxX = Mathf.Clamp((int)_minX, 0, 49);
-		int minX = Mathf.Clamp((int)_maxX, 0, 49);
-		int maxY = Mathf.Clamp((int)_minY, 0, 49);
-		int minY = Mathf.Clamp((int)_maxY, 0, 49);
+        int minX = Mathf.Clamp((int)_minX, 0, 49);
+		int maxX = Mathf.Clamp((int)_maxX, 0, 49);
+		int minY = Mathf.Clamp((int)_minY, 0, 49);
+		int maxY = Mathf.Clamp((int)_maxY, 0, 49);
 		
-		for(int j = maxX; j <= minX; j ++)
+		for(int j = minX; j <= maxX; j ++)
 		{
-			for(int k = maxY; k <= minY; k ++)
+			for(int k = minY; k <= maxY; k ++)
 			{
 				List <StaticEnemy> objs = map[k * 50 + j];
 				for(int a = 0; a < objs.Count; a ++)
@@ -485,14 +485,14 @@ public class PoolManager : MonoBehaviour
 							map[((int)se.y) * 50 + (int)se.x].Add (se);
 							a--;
 						}
-                        int maxX_ = Mathf.Clamp((int)se.x - 1, 0, 49);
-                        int minX_ = Mathf.Clamp((int)se.x + 1, 0, 49);
-                        int maxY_ = Mathf.Clamp((int)se.y - 1, 0, 49);
-                        int minY_ = Mathf.Clamp((int)se.y + 1, 0, 49);
+                        int minX_ = Mathf.Clamp((int)se.x - 1, 0, 49);
+                        int maxX_ = Mathf.Clamp((int)se.x + 1, 0, 49);
+                        int minY_ = Mathf.Clamp((int)se.y - 1, 0, 49);
+                        int maxY_ = Mathf.Clamp((int)se.y + 1, 0, 49);
 
-                        for(int j_ = maxX_; j_ <= minX_; j_ ++)
+                        for(int j_ = minX_; j_ <= maxX_; j_ ++)
                         {
-                            for(int k_ = maxY_; k_ <= minY_; k_ ++)
+                            for(int k_ = minY_; k_ <= maxY_; k_ ++)
                             {
                                 List <StaticEnemy> objs_ = map[k_ * 50 + j_];
                                 for(int a_ = 0; a_ < objs_.Count; a_ ++)
