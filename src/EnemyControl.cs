@@ -358,33 +358,33 @@ public class EnemyControl : Player
 
                 randomPointTime = Random.Range(3f,5f);
 
-                float minus, plus;
+                float maxX, minX;
                 // The wander range for x is biased inward near an edge, for example [-1, 0.1]
                 // close to x = 50 and [0.1, 1] close to x = 0. The edge distance is itself random,
                 // 0 to 2.
                 if((50f - Position.x) <=Random.Range(0f,2f)){
-                    minus=0.1f; plus=-1;
+                    maxX=0.1f; minX=-1;
                 }
                 else if((50f - Position.x) >=Random.Range(48f,50f)){
-                    minus=1; plus=0.1f;
+                    maxX=1; minX=0.1f;
                 }
                 else{
-                    minus=1; plus=-1;
+                    maxX=1; minX=-1;
                 }
 
-                float minus2, plus2;
+                float maxY, minY;
                 if((50f - Position.y) <=Random.Range(0f,2f)){
-                    minus2=0.1f; plus2=-1;
+                    maxY=0.1f; minY=-1;
                 }
                 else if((50f - Position.y) >=Random.Range(48f,50f)){
-                    minus2=1; plus2=0.1f;
+                    maxY=1; minY=0.1f;
                 }
                 else{
-                    minus2=1; plus2=-1;
+                    maxY=1; minY=-1;
                 }
 
                 // randomPoint is a direction around zero, not an arena position.
-                randomPoint = new Vector3(Random.Range(plus, minus),Random.Range(plus2, minus2),0f);
+                randomPoint = new Vector3(Random.Range(minX, maxX),Random.Range(minY, maxY),0f);
                 
                 Vector2 targetPos = new Vector2(randomPoint.x - Position.x, randomPoint.y - Position.y);
                 

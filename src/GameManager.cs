@@ -236,19 +236,19 @@ public class GameManager : MonoBehaviour
 
         for (global::System.Int32 i = 0; i < allPlayers.Count; i++)
         {
-            Player tempAI = allPlayers[i];
-            if (!tempAI.IsPlayer())
+            Player tank = allPlayers[i];
+            if (!tank.IsPlayer())
             {
-                tempAI.MyUpdate();
+                tank.MyUpdate();
             }
             
             // A tank asks to fire by setting this flag. The bullet is spawned here, then the flag
             // is cleared so one request gives exactly one bullet.
-            if (tempAI.TrySpawningBullet)
+            if (tank.TrySpawningBullet)
             {
-                    PoolManager.instance.SpawnBullet(tempAI, tempAI.myStats.gunType);
+                    PoolManager.instance.SpawnBullet(tank, tank.myStats.gunType);
                 
-                tempAI.TrySpawningBullet = false;
+                tank.TrySpawningBullet = false;
             }
         }
 
@@ -984,10 +984,10 @@ public class GameManager : MonoBehaviour
 
         for (int i = 0; i < screenObjects.Count; i++)
         {
-            var tempList = screenObjects[i];
-            for (int j = 0; j < tempList.Count; j++)
+            var cell = screenObjects[i];
+            for (int j = 0; j < cell.Count; j++)
             {
-                SetObj(tempList[j]);
+                SetObj(cell[j]);
             }
         }
         // Ends the pools started in Update. Name tags are ended in ShowTanks instead.
@@ -1004,7 +1004,7 @@ public class GameManager : MonoBehaviour
 
     void SetObj(StaticEnemy se)
     {
-        Transform temp;
+        Transform obj;
         int maxHealth = 0;
         Vector3 offset = Vector3.zero;
         if (se.isBullet)
@@ -1012,36 +1012,36 @@ public class GameManager : MonoBehaviour
             // Comparing through int casts and comparing the enums directly give the same result.
             // Any bullet type other than 1 to 3 is drawn with the fourth pool.
             if ((int)se.type == (int)StaticEnemyType.Bullet)
-                temp = bulletsObjs.GetObject();
+                obj = bulletsObjs.GetObject();
             else if (se.type == StaticEnemyType.Bullet2)
-                temp = bullets2Objs.GetObject();
+                obj = bullets2Objs.GetObject();
             else if (se.type == StaticEnemyType.Bullet3)
-                temp = bullets3Objs.GetObject();
+                obj = bullets3Objs.GetObject();
             else
-                temp = bullets4Objs.GetObject();
+                obj = bullets4Objs.GetObject();
 
             // Bullets are drawn 1.2 times the owner's bullet size and rotated to face their
             // direction of travel.
-            temp.localScale = new Vector3(1.2f, 1.2f, 1) * se.player.myStats.bulletObj.bulletSize;
-            float aAngle = Mathf.Atan2(se.moveVector.y, se.moveVector.x) * Mathf.Rad2Deg;
-            temp.rotation = Quaternion.Euler(0, 0, aAngle);
+            obj.localScale = new Vector3(1.2f, 1.2f, 1) * se.player.myStats.bulletObj.bulletSize;
+            float angle = Mathf.Atan2(se.moveVector.y, se.moveVector.x) * Mathf.Rad2Deg;
+            obj.rotation = Quaternion.Euler(0, 0, angle);
         }
         else if (se.type == StaticEnemyType.Triangle)
         {
-            temp = trianglesObjs.GetObject();
+            obj = trianglesObjs.GetObject();
             maxHealth = Items.TriangeMaxHeath;
             offset = new Vector3(.167f, .233f);
 
         }
         else if (se.type == StaticEnemyType.Square)
         {
-            temp = squaresObjs.GetObject();
+            obj = squaresObjs.GetObject();
             maxHealth = Items.SquareMaxHeath;
             offset = new Vector3(.171f, .193f);
         }
         else
         {
-            temp = hexagonsObjs.GetObject();
+            obj = hexagonsObjs.GetObject();
             maxHealth = Items.HexagonMaxHeath;
             offset = new Vector3(.168f, .372F);
         }
@@ -1056,7 +1056,7 @@ public class GameManager : MonoBehaviour
             }
 
 
-        temp.position = new Vector3(se.x, se.y);
+        obj.position = new Vector3(se.x, se.y);
     }
 
     /// <summary>

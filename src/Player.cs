@@ -32,39 +32,39 @@ public class Player
 	/// </summary>
 	public void SetScale()
 	{
-		Vector3 t = new Vector3(0.27f, 0.27f, 0.27f);
-		float num = 0.2f;
+		Vector3 baseSpriteScale = new Vector3(0.27f, 0.27f, 0.27f);
+		float baseBodyScale = 0.2f;
 		if (myStats.level < Items.LevelToUpgrede2tile)
 		{
-			sprite.gameObject.transform.localScale = t * 1f;
-			bodyScale = num * 1f;
+			sprite.gameObject.transform.localScale = baseSpriteScale * 1f;
+			bodyScale = baseBodyScale * 1f;
 		}
 		else if (myStats.level < Items.LevelToUpgrede3tile)
 		{
-			sprite.gameObject.transform.localScale = t * 1.1f;
-			bodyScale = num * 1.1f;
+			sprite.gameObject.transform.localScale = baseSpriteScale * 1.1f;
+			bodyScale = baseBodyScale * 1.1f;
 		}
 		else if (myStats.level < Items.LevelToUpgrede4tile)
 		{
 			// Example: a level between the 4-tile and 5-tile thresholds gives a sprite scale of
 			// 0.27 * 1.2 = 0.324 and a bodyScale of 0.24.
-			sprite.gameObject.transform.localScale = t * 1.2f;
-			bodyScale = num * 1.2f;
+			sprite.gameObject.transform.localScale = baseSpriteScale * 1.2f;
+			bodyScale = baseBodyScale * 1.2f;
 		}
 		else if (myStats.level < Items.LevelToUpgrede5tile)
 		{
-			sprite.gameObject.transform.localScale = t * 1.3f;
-			bodyScale = num * 1.3f;
+			sprite.gameObject.transform.localScale = baseSpriteScale * 1.3f;
+			bodyScale = baseBodyScale * 1.3f;
 		}
 		else if (myStats.level < Items.LevelToUpgrede6tile)
 		{
-			sprite.gameObject.transform.localScale = t * 1.4f;
-			bodyScale = num * 1.4f;
+			sprite.gameObject.transform.localScale = baseSpriteScale * 1.4f;
+			bodyScale = baseBodyScale * 1.4f;
 		}
 		else
 		{
-			sprite.gameObject.transform.localScale = t * 1.5f;
-			bodyScale = num * 1.5f;
+			sprite.gameObject.transform.localScale = baseSpriteScale * 1.5f;
+			bodyScale = baseBodyScale * 1.5f;
 		}
 	}
 

@@ -59,7 +59,7 @@ public class PlayerControl : Player
 			if (fireTime <= 0f)
 			{
 				TrySpawningBullet = true;
-				tttttt = Time.time;
+				lastFireTime = Time.time;
 				// The fire interval shrinks with level. Example: a gun fireTime of 0.5 at level 10
 				// gives 0.5 * 0.77 = 0.385 s between shots.
 				fireTime = myStats.bulletObj.fireTime * ((myStats.level < 25) ? 0.77f : ((myStats.level < 45) ? 0.8f : 0.85f));
@@ -87,9 +87,9 @@ public class PlayerControl : Player
 		{
 			// Turns the short way round at no more than TurnRate degrees per second. Example: from
 			// 350 toward 10, DeltaAngle is +20, and the wrap brings 370 back to 10.
-			float f = Mathf.DeltaAngle(ForwardAngle, TargetForward);
-			float num = Mathf.Min(Mathf.Abs(f), TurnRate * Time.deltaTime) * Mathf.Sign(f);
-			ForwardAngle += num;
+			float delta = Mathf.DeltaAngle(ForwardAngle, TargetForward);
+			float step = Mathf.Min(Mathf.Abs(delta), TurnRate * Time.deltaTime) * Mathf.Sign(delta);
+			ForwardAngle += step;
 			ForwardAngle = this.mod(ForwardAngle, 360f);
 		}
 		if (ShootDelay > 0f)
@@ -152,18 +152,18 @@ public class PlayerControl : Player
 	public void ShowLevelProgresAnim()
 	{
 		GuiControl.instance.playerLevelTxt.text = "Lvl. " + myStats.level.ToString();
-		// num sums the limits of levels 1..level and gives the experience needed to finish the
-		// current level. num2 subtracts the current level's span to get where that level began.
+		// levelEndExp sums the limits of levels 1..level and gives the experience needed to finish the
+		// current level. levelStartExp subtracts the current level's span to get where that level began.
 		// Past the end of the table, the last limit repeats.
-		int num = 0;
+		int levelEndExp = 0;
 		for (int i = 0; i < myStats.level; i++)
 		{
-			num += ((i < GameManager.instance.levelLimits.Count) ? GameManager.instance.levelLimits[i] : GameManager.instance.levelLimits[GameManager.instance.levelLimits.Count - 1]);
+			levelEndExp += ((i < GameManager.instance.levelLimits.Count) ? GameManager.instance.levelLimits[i] : GameManager.instance.levelLimits[GameManager.instance.levelLimits.Count - 1]);
 		}
-		int num2 = num - ((myStats.level - 1 < GameManager.instance.levelLimits.Count) ? GameManager.instance.levelLimits[myStats.level - 1] : GameManager.instance.levelLimits[GameManager.instance.levelLimits.Count - 1]);
-		// Example: with limits 10, 20, at level 2 with 18 experience: num = 30, num2 = 10, fill =
+		int levelStartExp = levelEndExp - ((myStats.level - 1 < GameManager.instance.levelLimits.Count) ? GameManager.instance.levelLimits[myStats.level - 1] : GameManager.instance.levelLimits[GameManager.instance.levelLimits.Count - 1]);
+		// Example: with limits 10, 20, at level 2 with 18 experience: levelEndExp = 30, levelStartExp = 10, fill =
 		// (18 - 10) / 20 = 0.4.
-		targetLevelBarFill = (float)(myStats.totalExp - num2) / (float)GameManager.instance.levelLimits[(myStats.level < GameManager.instance.levelLimits.Count) ? (myStats.level - 1) : (GameManager.instance.levelLimits.Count - 1)];
+		targetLevelBarFill = (float)(myStats.totalExp - levelStartExp) / (float)GameManager.instance.levelLimits[(myStats.level < GameManager.instance.levelLimits.Count) ? (myStats.level - 1) : (GameManager.instance.levelLimits.Count - 1)];
 		showLevelBarAnim = true;
 	}
 
@@ -216,7 +216,7 @@ public class PlayerControl : Player
 
 	private float colorChangeTime;
 
-	private float tttttt;
+	private float lastFireTime;
 
 	private int levelBeforeEarnEx;
 }

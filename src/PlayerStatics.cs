@@ -350,7 +350,7 @@ public class PlayerStatics
 	public void RandomGunUpgrade(int tileCount)
 	{
 		// Chooses between the two gun families for a tile count. Some tile counts ignore it.
-		int num = UnityEngine.Random.Range(0, 2);
+		int family = UnityEngine.Random.Range(0, 2);
 		switch (tileCount)
 		{
 			case 2:
@@ -358,7 +358,7 @@ public class PlayerStatics
 				UpgradeGunType((GunTypes)UnityEngine.Random.Range(1, 4));
 				break;
 			case 3:
-				if (num == 0)
+				if (family == 0)
 				{
 					UpgradeGunType((GunTypes)UnityEngine.Random.Range(5, 8));
 				}
@@ -368,7 +368,7 @@ public class PlayerStatics
 				}
 				break;
 			case 4:
-				if (num == 0)
+				if (family == 0)
 				{
 					UpgradeGunType((GunTypes)UnityEngine.Random.Range(8, 11));
 				}
@@ -378,7 +378,7 @@ public class PlayerStatics
 				}
 				break;
 			case 5:
-				if (num == 0)
+				if (family == 0)
 				{
 					UpgradeGunType((GunTypes)UnityEngine.Random.Range(11, 14));
 				}
@@ -388,7 +388,7 @@ public class PlayerStatics
 				}
 				break;
 			case 6:
-				if (num == 0)
+				if (family == 0)
 				{
 					UpgradeGunType((GunTypes)UnityEngine.Random.Range(15, 18));
 				}
@@ -408,74 +408,74 @@ public class PlayerStatics
 		// Stops levelling once the level is past the length of the limits table.
 		if(GameManager.instance.levelLimits.Count < level)
 			return;
-		int num = 0;
+		int levelEndExp = 0;
 		for (int i = 0; i < level; i++)
 		{
-			num += ((i < GameManager.instance.levelLimits.Count) ? GameManager.instance.levelLimits[i] : GameManager.instance.levelLimits[GameManager.instance.levelLimits.Count - 1]);
+			levelEndExp += ((i < GameManager.instance.levelLimits.Count) ? GameManager.instance.levelLimits[i] : GameManager.instance.levelLimits[GameManager.instance.levelLimits.Count - 1]);
 		}
-		if (totalExp >= num)
+		if (totalExp >= levelEndExp)
 		{
-			int girisLevel = level;
+			int oldLevel = level;
 			level++;
 			if (level - 1 < GameManager.instance.levelLimits.Count)
 			{
 				// Handles experience gains large enough to jump several levels in one call.
-				while (level - 1 < GameManager.instance.levelLimits.Count && totalExp >= GameManager.instance.levelLimits[level - 1] + num)
+				while (level - 1 < GameManager.instance.levelLimits.Count && totalExp >= GameManager.instance.levelLimits[level - 1] + levelEndExp)
 				{
-					num += GameManager.instance.levelLimits[level - 1];
+					levelEndExp += GameManager.instance.levelLimits[level - 1];
 					level++;
 				}
 			}
-			CheckGunUpgrade(girisLevel, level);
+			CheckGunUpgrade(oldLevel, level);
 		}
 	}
 
-	private void CheckGunUpgrade(int giris, int cikis)
+	private void CheckGunUpgrade(int oldLevel, int newLevel)
 	{
 		// The human player in a game gets a gun-choice panel. Every other ship picks a gun and its
 		// stats at random. Only the first threshold crossed in a call is acted on.
 		if (GameManager.instance.gameState == GameState.InGame && this == GameManager.instance.myPlayer.myStats)
 		{
-			if (giris < Items.LevelToUpgrede2tile && cikis >= Items.LevelToUpgrede2tile && cikis < Items.LevelToUpgrede3tile)
+			if (oldLevel < Items.LevelToUpgrede2tile && newLevel >= Items.LevelToUpgrede2tile && newLevel < Items.LevelToUpgrede3tile)
 			{
 				GuiControl.instance.SetUpGuns2Panel(true);
 			}
-			else if (giris < Items.LevelToUpgrede3tile && cikis >= Items.LevelToUpgrede3tile)
+			else if (oldLevel < Items.LevelToUpgrede3tile && newLevel >= Items.LevelToUpgrede3tile)
 			{
 				GuiControl.instance.SetUpGuns3Panel(true);
 			}
-			else if (giris < Items.LevelToUpgrede4tile && cikis >= Items.LevelToUpgrede4tile)
+			else if (oldLevel < Items.LevelToUpgrede4tile && newLevel >= Items.LevelToUpgrede4tile)
 			{
 				GuiControl.instance.SetUpGuns4Panel(true);
 			}
-			else if (giris < Items.LevelToUpgrede5tile && cikis >= Items.LevelToUpgrede5tile)
+			else if (oldLevel < Items.LevelToUpgrede5tile && newLevel >= Items.LevelToUpgrede5tile)
 			{
 				GuiControl.instance.SetUpGuns5Panel(true);
 			}
-			else if (giris < Items.LevelToUpgrede6tile && cikis >= Items.LevelToUpgrede6tile)
+			else if (oldLevel < Items.LevelToUpgrede6tile && newLevel >= Items.LevelToUpgrede6tile)
 			{
 				GuiControl.instance.SetUpGuns6Panel(true);
 			}
 		}
 		else
 		{
-			if (giris < Items.LevelToUpgrede2tile && cikis >= Items.LevelToUpgrede2tile)
+			if (oldLevel < Items.LevelToUpgrede2tile && newLevel >= Items.LevelToUpgrede2tile)
 			{
 				RandomGunUpgrade(2);
 			}
-			else if (giris < Items.LevelToUpgrede3tile && cikis >= Items.LevelToUpgrede3tile)
+			else if (oldLevel < Items.LevelToUpgrede3tile && newLevel >= Items.LevelToUpgrede3tile)
 			{
 				RandomGunUpgrade(3);
 			}
-			else if (giris < Items.LevelToUpgrede4tile && cikis >= Items.LevelToUpgrede4tile)
+			else if (oldLevel < Items.LevelToUpgrede4tile && newLevel >= Items.LevelToUpgrede4tile)
 			{
 				RandomGunUpgrade(4);
 			}
-			else if (giris < Items.LevelToUpgrede5tile && cikis >= Items.LevelToUpgrede5tile)
+			else if (oldLevel < Items.LevelToUpgrede5tile && newLevel >= Items.LevelToUpgrede5tile)
 			{
 				RandomGunUpgrade(5);
 			}
-			else if (giris < Items.LevelToUpgrede6tile && cikis >= Items.LevelToUpgrede6tile)
+			else if (oldLevel < Items.LevelToUpgrede6tile && newLevel >= Items.LevelToUpgrede6tile)
 			{
 				RandomGunUpgrade(6);
 			}

@@ -392,7 +392,7 @@ public class PoolManager : MonoBehaviour
 
             float x_ = player.Position.x;
 			float y_ = player.Position.y; 
-			float playerSiize = player.bodyScale;
+			float playerSize = player.bodyScale;
 			
 			int minX = Mathf.Clamp((int)x_ - 1, 0, 49);
 			int maxX = Mathf.Clamp((int)x_ + 1, 0, 49);
@@ -415,7 +415,7 @@ public class PoolManager : MonoBehaviour
 						   se.type == StaticEnemyType.Hexagon ||
 						   se.type == StaticEnemyType.Pentagon)
 						{
-							float radius = playerSiize + se.scale;
+							float radius = playerSize + se.scale;
                             if ((x * x) + (y * y) < radius * radius)
                             {
                                 se.TakeDamage(player.myStats.bulletObj.damage);
@@ -435,7 +435,7 @@ public class PoolManager : MonoBehaviour
 						}
 						else if(se.isBullet && se.ownerID != player.OwnerID)
 						{
-							float radius = playerSiize + se.scale;
+							float radius = playerSize + se.scale;
 							if ((x * x) + (y * y) < radius * radius && se.bulletLifeTime > 0F)
 							{
 								player.LastHitID = se.ownerID;

@@ -15,7 +15,7 @@ public class brivatraXpromo : MonoBehaviour {
 	public Image promoImage;
 	public Text promoText;
 
-	private Texture2D textFb2;
+	private Texture2D promoTexture;
 	private Sprite promoSprite;
 	private bool checkForUpdate = true;
 	public string utmContent;
@@ -36,7 +36,7 @@ public class brivatraXpromo : MonoBehaviour {
 			PlayerPrefs.SetInt ("lastUptadedDay", value);
 		}
 	}
-	private int dtw {
+	private int imageWidth {
 		get {
 			if (PlayerPrefs.HasKey ("xpromoDTW")) {
 				return PlayerPrefs.GetInt ("xpromoDTW");
@@ -46,7 +46,7 @@ public class brivatraXpromo : MonoBehaviour {
 			PlayerPrefs.SetInt ("xpromoDTW", value);
 		}
 	}
-	private int dth {
+	private int imageHeight {
 		get {
 			if (PlayerPrefs.HasKey ("xpromoDTH")) {
 				return PlayerPrefs.GetInt ("xpromoDTH");
@@ -206,12 +206,12 @@ public class brivatraXpromo : MonoBehaviour {
 						currentLink = (string)N [index] ["link"];
 						currentText = (string)N [index] ["text"];
 						currentID = (string)N [index] ["id"];
-						dtw = downloaded.texture.width;
-						dth = downloaded.texture.height;
+						imageWidth = downloaded.texture.width;
+						imageHeight = downloaded.texture.height;
 						byte[] bytes = downloaded.bytes;
 						currentImageFile = bytes;
-						// Clearing textFb2 makes updateUI rebuild the sprite from the new bytes.
-						textFb2 = null;
+						// Clearing promoTexture makes updateUI rebuild the sprite from the new bytes.
+						promoTexture = null;
 					}
 				} 
 				updateUI ();
@@ -223,13 +223,13 @@ public class brivatraXpromo : MonoBehaviour {
 	{
 		promoText.text = currentText;
 		if (currentImageFile != null) {
-			if (textFb2 == null) {
+			if (promoTexture == null) {
 				byte[] bytes = currentImageFile;
 				// LoadImage replaces the texture's contents and size with the decoded image.
-				textFb2 = new Texture2D(dtw, dth, TextureFormat.RGB24, false);
-				textFb2.LoadImage(bytes);
+				promoTexture = new Texture2D(imageWidth, imageHeight, TextureFormat.RGB24, false);
+				promoTexture.LoadImage(bytes);
 				// Pivot at the bottom-left corner, 100 pixels per unit.
-				promoSprite = Sprite.Create(textFb2, new Rect(0, 0, dtw, dth), new Vector2(0.0f, 0.0f), 100.0f);
+				promoSprite = Sprite.Create(promoTexture, new Rect(0, 0, imageWidth, imageHeight), new Vector2(0.0f, 0.0f), 100.0f);
 			}
 			promoImage.sprite = promoSprite;
 		}
