@@ -193,9 +193,9 @@ public class GameManager : MonoBehaviour
             if (playCameraSizeAnim)
                 MyCameraSizeAnim();
         }
-        for (global::System.Int32 i = 0; i < allPlayers.Count - 1; i++)
+        for (int i = 0; i < allPlayers.Count - 1; i++)
         {
-            for (global::System.Int32 j = i + 1; j < allPlayers.Count; j++)
+            for (int j = i + 1; j < allPlayers.Count; j++)
             {
                 if (i != j)
                 {
@@ -203,7 +203,7 @@ public class GameManager : MonoBehaviour
                     Player p2 = allPlayers[j];
                     // Tanks closer than about 0.316 units (0.1 squared) are pushed apart, but only
                     // while both are alive.
-                    if ((p1.Position - allPlayers[j].Position).sqrMagnitude < .1f && p1.myStats.live > 0 && p2.myStats.live > 0)
+                    if ((p1.Position - p2.Position).sqrMagnitude < .1f && p1.myStats.live > 0 && p2.myStats.live > 0)
                     {
                         Vector2 groundDirFor1 = (p2.Position - p1.Position).normalized;
                         // The push grows with both speeds. Speeds of 2 and 1 give (2 + 1) * 1.5 +
@@ -234,7 +234,7 @@ public class GameManager : MonoBehaviour
         PoolManager.instance.UpdateStaticToStaticInteraction(minXForCamera, maxXForCamera, minYForCamera, maxYForCamera);
         PoolManager.instance.UpdateBullets();
 
-        for (global::System.Int32 i = 0; i < allPlayers.Count; i++)
+        for (int i = 0; i < allPlayers.Count; i++)
         {
             Player tank = allPlayers[i];
             if (!tank.IsPlayer())
@@ -277,7 +277,7 @@ public class GameManager : MonoBehaviour
 
                     // Clears every tank that was aiming at the dead player, so no AI keeps chasing
                     // a hidden tank.
-                    for (global::System.Int32 j = 0; j < allPlayers.Count; j++)
+                    for (int j = 0; j < allPlayers.Count; j++)
                     {
                         Player other = allPlayers[j];
                         if (p != other)
@@ -371,7 +371,7 @@ public class GameManager : MonoBehaviour
             }
         }
 
-        for (global::System.Int32 i = 0; i < allPlayers.Count; i++)
+        for (int i = 0; i < allPlayers.Count; i++)
         {
             Player enemyAI = allPlayers[i];
 
@@ -430,9 +430,7 @@ public class GameManager : MonoBehaviour
     void SpawnAI()
     {
         EnemyControl enemyAI = new EnemyControl();
-        Vector2 pos = GetUniquePosition();
-
-        enemyAI.Position = pos;
+        enemyAI.Position = GetUniquePosition();
 
         // Created off-screen at (-100, -100) so it stays out of view until ShowTanks first places
         // it.
@@ -453,9 +451,7 @@ public class GameManager : MonoBehaviour
     /// </summary>
     void RestartEnemy(Player enemyAI)
     {
-        Vector2 pos = GetUniquePosition();
-
-        enemyAI.Position = pos;
+        enemyAI.Position = GetUniquePosition();
         enemyAI.Name = names.getRandomName(false);
         if (myPlayer != null)
         {
@@ -649,9 +645,7 @@ public class GameManager : MonoBehaviour
         firstStarted = true;
 
         myPlayer = new PlayerControl();
-        Vector2 pos = ChoosePlayerPosition();
-
-        myPlayer.Position = pos;
+        myPlayer.Position = ChoosePlayerPosition();
 
         myPlayer.SetPlayerStartValues();
         myPlayer.sprite = playerTransform.gameObject.GetComponent<SpriteRenderer>();
@@ -699,8 +693,7 @@ public class GameManager : MonoBehaviour
 
         myPlayer.sprite.sprite = weaponPrefabs[0];
 
-        Vector2 pos = ChoosePlayerPosition();
-        myPlayer.Position = pos;
+        myPlayer.Position = ChoosePlayerPosition();
 
         myPlayer.SetPlayerStartValues();
 
@@ -785,9 +778,9 @@ public class GameManager : MonoBehaviour
         {
             addScore += levelLimits[i];
         }
-        addScore += UnityEngine.Random.Range(0,(int)(levelLimits[myPlayer.myStats.level - 1 + addLevel] / 2));
+        addScore += UnityEngine.Random.Range(0,levelLimits[myPlayer.myStats.level - 1 + addLevel] / 2);
 
-        myPlayer.myStats.totalExp += (int)(addScore);
+        myPlayer.myStats.totalExp += addScore;
         // EarnExp(0) applies the raised total without adding score.
         myPlayer.EarnExp(0);
     }
@@ -1009,9 +1002,8 @@ public class GameManager : MonoBehaviour
         Vector3 offset = Vector3.zero;
         if (se.isBullet)
         {
-            // Comparing through int casts and comparing the enums directly give the same result.
             // Any bullet type other than 1 to 3 is drawn with the fourth pool.
-            if ((int)se.type == (int)StaticEnemyType.Bullet)
+            if (se.type == StaticEnemyType.Bullet)
                 obj = bulletsObjs.GetObject();
             else if (se.type == StaticEnemyType.Bullet2)
                 obj = bullets2Objs.GetObject();

@@ -50,9 +50,6 @@ public class PlayerControl : Player
 			inputVectorForMove *= 50f;
 			AddToMoveVector(forceVector);
 		}
-		else
-		{
-		}
 		if (FireJoystick.isDown)
 		{
 			RotateTowards(FireJoystick.angle - 90f);
@@ -83,14 +80,14 @@ public class PlayerControl : Player
 		{
 			parallaxForce.y = MoveVector.y;
 		}
-		if (ForwardAngle != this.mod(TargetForward, 360f))
+		if (ForwardAngle != mod(TargetForward, 360f))
 		{
 			// Turns the short way round at no more than TurnRate degrees per second. Example: from
 			// 350 toward 10, DeltaAngle is +20, and the wrap brings 370 back to 10.
 			float delta = Mathf.DeltaAngle(ForwardAngle, TargetForward);
 			float step = Mathf.Min(Mathf.Abs(delta), TurnRate * Time.deltaTime) * Mathf.Sign(delta);
 			ForwardAngle += step;
-			ForwardAngle = this.mod(ForwardAngle, 360f);
+			ForwardAngle = mod(ForwardAngle, 360f);
 		}
 		if (ShootDelay > 0f)
 		{
@@ -113,7 +110,6 @@ public class PlayerControl : Player
 
 	public override void EarnExp(int earnedExp)
 	{
-		int level = myStats.level;
 		myStats.AddExp(earnedExp);
 		SetUsableUpgrade();
 		ShowLevelProgresAnim();
@@ -163,7 +159,7 @@ public class PlayerControl : Player
 		int levelStartExp = levelEndExp - ((myStats.level - 1 < GameManager.instance.levelLimits.Count) ? GameManager.instance.levelLimits[myStats.level - 1] : GameManager.instance.levelLimits[GameManager.instance.levelLimits.Count - 1]);
 		// Example: with limits 10, 20, at level 2 with 18 experience: levelEndExp = 30, levelStartExp = 10, fill =
 		// (18 - 10) / 20 = 0.4.
-		targetLevelBarFill = (float)(myStats.totalExp - levelStartExp) / (float)GameManager.instance.levelLimits[(myStats.level < GameManager.instance.levelLimits.Count) ? (myStats.level - 1) : (GameManager.instance.levelLimits.Count - 1)];
+		targetLevelBarFill = (float)(myStats.totalExp - levelStartExp) / GameManager.instance.levelLimits[(myStats.level < GameManager.instance.levelLimits.Count) ? (myStats.level - 1) : (GameManager.instance.levelLimits.Count - 1)];
 		showLevelBarAnim = true;
 	}
 

@@ -85,10 +85,10 @@ public class PlayerStatics
 
 	public void ResetPlayerStats()
 	{
-		upMoveSpeedCount = (upBulletSpeedCount = (upFireTimeCount = (upDamageCount = (upHealthGainCount = (upMaxHealthCount = 0)))));
-		live = (maxLive = (float)startLive);
+		upMoveSpeedCount = upBulletSpeedCount = upFireTimeCount = upDamageCount = upHealthGainCount = upMaxHealthCount = 0;
+		live = maxLive = startLive;
 		healthGain = startHealtGain;
-		totalExp = (earnedExp = 0);
+		totalExp = earnedExp = 0;
 		level = 1;
 		// Starts at 1 to match level 1, so level - usedUpGradeCount counts the upgrades earned but
 		// not yet spent.
@@ -224,24 +224,24 @@ public class PlayerStatics
 	{
 		// Move speed grows slightly faster than linearly. Example: 10 upgrades give 10 * (0.08 +
 		// 0.015) + 1 = 1.95 times the base.
-		bulletObj.moveSpeed = bulletObjNoUpgrade.moveSpeed * ((float)upMoveSpeedCount * (upMoveSpeedValue + (float)upMoveSpeedCount * 0.0015f) + 1f);
-		bulletObj.speed = bulletObjNoUpgrade.speed + (float)upBulletSpeedCount * upBulletSpeedValue;
-		bulletObj.damage = bulletObjNoUpgrade.damage + (float)upDamageCount * upDamagaValue;
-		bulletObj.fireTime = bulletObjNoUpgrade.fireTime - (float)upFireTimeCount * upFireTimeValue;
+		bulletObj.moveSpeed = bulletObjNoUpgrade.moveSpeed * (upMoveSpeedCount * (upMoveSpeedValue + upMoveSpeedCount * 0.0015f) + 1f);
+		bulletObj.speed = bulletObjNoUpgrade.speed + upBulletSpeedCount * upBulletSpeedValue;
+		bulletObj.damage = bulletObjNoUpgrade.damage + upDamageCount * upDamagaValue;
+		bulletObj.fireTime = bulletObjNoUpgrade.fireTime - upFireTimeCount * upFireTimeValue;
 		// A ship at full health stays full. Otherwise the health fraction is kept. Example: 2
 		// max-health upgrades give 70 + (10 + 0.7) * 2 = 91.4.
 		if(live >= maxLive)
 		{
-			live = maxLive = ((float)startLive + (upMaxLiveValue + (float)upMaxHealthCount * 0.35f) * (float)upMaxHealthCount);
+			live = maxLive = startLive + (upMaxLiveValue + upMaxHealthCount * 0.35f) * upMaxHealthCount;
 		}
 		else
 		{
 			float per = live / maxLive;
-			maxLive = ((float)startLive + (upMaxLiveValue + (float)upMaxHealthCount * 0.35f) * (float)upMaxHealthCount);
+			maxLive = startLive + (upMaxLiveValue + upMaxHealthCount * 0.35f) * upMaxHealthCount;
 			live = per * maxLive;
 		}
 		// Example: 10 regeneration upgrades give 0.15 + (0.01 + 0.03) * 10 = 0.55.
-		healthGain = startHealtGain + (upHelathGainValue + (float)upHealthGainCount * 0.003f) * (float)upHealthGainCount;
+		healthGain = startHealtGain + (upHelathGainValue + upHealthGainCount * 0.003f) * upHealthGainCount;
 	}
 
 	public void RandomUpgrade()
@@ -252,12 +252,9 @@ public class PlayerStatics
 		{
 			return;
 		}
-		int num = 0;
-		int num2 = usedUpGradeCount;
-		for (int i = num2; i < ((level <= 60) ? level : 60); i++)
+		for (int i = usedUpGradeCount; i < ((level <= 60) ? level : 60); i++)
 		{
-			num = UnityEngine.Random.Range(0, 6);
-			switch (num)
+			switch (UnityEngine.Random.Range(0, 6))
 			{
 			case 0:
 				if (upMoveSpeedCount >= 10)

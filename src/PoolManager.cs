@@ -100,10 +100,10 @@ public class PoolManager : MonoBehaviour
             {
                 se.bulletLifeTime = 0F;
             }
-            _x = Mathf.Clamp((int)_x, 0, 49);
-            _y = Mathf.Clamp((int)_y, 0, 49);
-			preX = Mathf.Clamp((int)preX, 0, 49);
-			preY = Mathf.Clamp((int)preY, 0, 49);
+            _x = Mathf.Clamp(_x, 0, 49);
+            _y = Mathf.Clamp(_y, 0, 49);
+			preX = Mathf.Clamp(preX, 0, 49);
+			preY = Mathf.Clamp(preY, 0, 49);
 			if (preX != _x || preY != _y) {
 				map [preY * 50 + preX].Remove (se);
 				map[_y * 50 + _x].Add (se);
@@ -277,11 +277,9 @@ public class PoolManager : MonoBehaviour
 			se.x = pos.x + pos2.x;
 			se.y = pos.y + pos2.y;
 			if (player.IsPlayer()) {
-				pos2 = Rotate (FireJoystick.direction, shotPoints.shotAngles[i]);
-                se.moveVector = new Vector2(pos2.x, pos2.y);
+				se.moveVector = Rotate (FireJoystick.direction, shotPoints.shotAngles[i]);
 			} else {
-                pos2 = Rotate (player.target.Position - player.Position, shotPoints.shotAngles [i]);
-                se.moveVector = new Vector2(pos2.x, pos2.y);
+                se.moveVector = Rotate (player.target.Position - player.Position, shotPoints.shotAngles [i]);
 			}
 			se.moveVector.Normalize ();
             se.moveVector *= player.myStats.bulletObj.speed;
@@ -420,10 +418,9 @@ public class PoolManager : MonoBehaviour
                             {
                                 se.TakeDamage(player.myStats.bulletObj.damage);
 								player.TakeDamage(ShapeBodyDamage(se));
-                                Vector2 forceAmount;
-                                forceAmount = new Vector2(x, y) * (1.5F + player.MoveVector.magnitude);
+                                Vector2 forceAmount = new Vector2(x, y) * (1.5F + player.MoveVector.magnitude);
                                 se.moveVector += forceAmount * 3F;
-                                player.AddToMoveVector (new Vector2(0F, 0F) - forceAmount * 15F);
+                                player.AddToMoveVector (Vector2.zero - forceAmount * 15F);
                                 if(se.health <= 0)
                                 {
 									GiveExp(player.OwnerID, se.type);
@@ -506,8 +503,7 @@ public class PoolManager : MonoBehaviour
                                          
                                          if((x * x) + (y * y) < radius * radius)
                                          {
-                                             Vector2 forceAmount;
-                                             forceAmount = new Vector2(x, y);
+                                             Vector2 forceAmount = new Vector2(x, y);
                                              se.moveVector -= forceAmount;
                                              se2.moveVector += forceAmount;
                                          }

@@ -70,14 +70,14 @@ public class adController : MonoBehaviour {
 		// Cancelling first leaves only one pending timer, so a restart replaces the old deadline
 		// instead of letting an earlier one set the flag early.
 		CancelInvoke ("timeCheckActivate");			//turns off remaining invocations of functions(if inkovation moves to update/fixedupdate or loop structure countervars have to be changed)
-		Invoke ("timeCheckActivate", (float)delayTime);
+		Invoke ("timeCheckActivate", delayTime);
 	}
 
 	public void timeCheckStartForIncentivized(int delayTime)
 	{
 		timeCheckForIncentivized = false;
 		CancelInvoke ("timeCheckActivateForIncentivized");			//turns off remaining invocations of functions(if inkovation moves to update/fixedupdate or loop structure countervars have to be changed)
-		Invoke ("timeCheckActivateForIncentivized", (float)delayTime);
+		Invoke ("timeCheckActivateForIncentivized", delayTime);
 	}
 
 	void timeCheckActivate()

@@ -208,8 +208,7 @@ public class brivatraXpromo : MonoBehaviour {
 						currentID = (string)N [index] ["id"];
 						imageWidth = downloaded.texture.width;
 						imageHeight = downloaded.texture.height;
-						byte[] bytes = downloaded.bytes;
-						currentImageFile = bytes;
+						currentImageFile = downloaded.bytes;
 						// Clearing promoTexture makes updateUI rebuild the sprite from the new bytes.
 						promoTexture = null;
 					}
@@ -224,10 +223,9 @@ public class brivatraXpromo : MonoBehaviour {
 		promoText.text = currentText;
 		if (currentImageFile != null) {
 			if (promoTexture == null) {
-				byte[] bytes = currentImageFile;
 				// LoadImage replaces the texture's contents and size with the decoded image.
 				promoTexture = new Texture2D(imageWidth, imageHeight, TextureFormat.RGB24, false);
-				promoTexture.LoadImage(bytes);
+				promoTexture.LoadImage(currentImageFile);
 				// Pivot at the bottom-left corner, 100 pixels per unit.
 				promoSprite = Sprite.Create(promoTexture, new Rect(0, 0, imageWidth, imageHeight), new Vector2(0.0f, 0.0f), 100.0f);
 			}
