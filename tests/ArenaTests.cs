@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 1-10: starting, moving, firing, shapes, levels, upgrades, guns, AI tanks, collisions and
+/// Starting, moving, firing, shapes, levels, upgrades, guns, AI tanks, collisions and
 /// the in-game leaderboard.
 /// </summary>
 public class ArenaTests

@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 16: the promotion banner against a feed served on this machine.
+/// The promotion banner against a feed served on this machine.
 /// </summary>
 public class PromotionTests
 {

@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 11-21: game over, playing again, the rewarded start, the leaderboard and share buttons,
+/// Game over, playing again, the rewarded start, the leaderboard and share buttons,
 /// reminders, the frame-time overlay, menus, the directly wired buttons and the editor aid.
 /// </summary>
 public class SessionTests
