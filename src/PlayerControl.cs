@@ -148,8 +148,9 @@ public class PlayerControl : Player
 	public void ShowLevelProgresAnim()
 	{
 		GuiControl.instance.playerLevelTxt.text = "Lvl. " + myStats.level.ToString();
-		// levelEndExp sums the limits of levels 1..level and gives the experience needed to finish the
-		// current level. levelStartExp subtracts the current level's span to get where that level began.
+		// levelEndExp sums the limits of levels 1..level and gives the experience needed to finish
+		// the current level. levelStartExp subtracts the current level's span to get where that
+		// level began.
 		// Past the end of the table, the last limit repeats.
 		int levelEndExp = 0;
 		for (int i = 0; i < myStats.level; i++)
@@ -157,8 +158,8 @@ public class PlayerControl : Player
 			levelEndExp += ((i < GameManager.instance.levelLimits.Count) ? GameManager.instance.levelLimits[i] : GameManager.instance.levelLimits[GameManager.instance.levelLimits.Count - 1]);
 		}
 		int levelStartExp = levelEndExp - ((myStats.level - 1 < GameManager.instance.levelLimits.Count) ? GameManager.instance.levelLimits[myStats.level - 1] : GameManager.instance.levelLimits[GameManager.instance.levelLimits.Count - 1]);
-		// Example: with limits 10, 20, at level 2 with 18 experience: levelEndExp = 30, levelStartExp = 10, fill =
-		// (18 - 10) / 20 = 0.4.
+		// Example: with limits 10, 20, at level 2 with 18 experience: levelEndExp = 30,
+		// levelStartExp = 10, fill = (18 - 10) / 20 = 0.4.
 		targetLevelBarFill = (float)(myStats.totalExp - levelStartExp) / GameManager.instance.levelLimits[(myStats.level < GameManager.instance.levelLimits.Count) ? (myStats.level - 1) : (GameManager.instance.levelLimits.Count - 1)];
 		showLevelBarAnim = true;
 	}
