@@ -59,13 +59,13 @@ public class HealthContainer
             // Doubling keeps growth amortised: 4 becomes 8, then 16.
             if (initalizedCount >= poolSize)
             {
-                HealthBar[] temp = new HealthBar[poolSize * 2];
+                HealthBar[] newPool = new HealthBar[poolSize * 2];
                 for (int i = 0; i < poolSize; i++)
                 {
-                    temp[i] = pool[i];
+                    newPool[i] = pool[i];
                 }
 
-                pool = temp;
+                pool = newPool;
 
                 poolSize *= 2;
             }

@@ -42,12 +42,12 @@ public class PoolContainer
 			initalizedCount++;
 			if (initalizedCount >= poolSize)
 			{
-				Transform[] array = new Transform[poolSize * 2];
+				Transform[] newPool = new Transform[poolSize * 2];
 				for (int i = 0; i < poolSize; i++)
 				{
-					array[i] = pool[i];
+					newPool[i] = pool[i];
 				}
-				pool = array;
+				pool = newPool;
 				poolSize *= 2;
 			}
 			pool[currentCount] = UnityEngine.Object.Instantiate<Transform>(prefab);
